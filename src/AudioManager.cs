@@ -1,0 +1,39 @@
+using UnityEngine;
+
+/// <summary>
+/// Plays the interface's sounds and the music, each muted by its saved flag.
+/// </summary>
+public class AudioManager : MonoBehaviour
+{
+	public static AudioManager Instance;
+
+	[SerializeField] private AudioSource	soundSource;
+	[SerializeField] private AudioSource	musicSource;
+	[SerializeField] private AudioClip		click;
+
+	private void Awake()
+	{
+		Instance = this;
+	}
+
+	private void Start()
+	{
+		SetSounds();
+		SetMusic();
+	}
+
+	public void PlayUiClick()
+	{
+		soundSource.PlayOneShot(click);
+	}
+
+	public void SetSounds()
+	{
+		soundSource.mute = !GameSettings.Instance.saveData.soundEnabled;
+	}
+
+	public void SetMusic()
+	{
+		musicSource.mute = !GameSettings.Instance.saveData.musicEnabled;
+	}
+}

@@ -1,0 +1,10 @@
+// Stand-in for the Unity engine.
+namespace UnityEngine
+{
+	/// <summary>
+	/// A sound asset, known here by its name.
+	/// </summary>
+	public class AudioClip : Object
+	{
+	}
+}

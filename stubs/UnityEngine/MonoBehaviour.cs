@@ -1,0 +1,23 @@
+// Stand-in for the Unity engine.
+using System.Collections;
+
+namespace UnityEngine
+{
+	/// <summary>
+	/// A script component; Engine calls its Awake, Start and Update by name.
+	/// </summary>
+	public class MonoBehaviour : Component
+	{
+		internal bool started;
+
+		public void StartCoroutine(IEnumerator routine)
+		{
+			Engine.Resume(this, routine);
+		}
+
+		public static void print(object message)
+		{
+			Debug.Log(message);
+		}
+	}
+}

@@ -1,0 +1,11 @@
+// Stand-in for the Unity engine.
+namespace UnityEngine.UI
+{
+	/// <summary>
+	/// A label on the screen.
+	/// </summary>
+	public class Text : Component
+	{
+		public string text;
+	}
+}

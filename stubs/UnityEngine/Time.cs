@@ -1,0 +1,13 @@
+// Stand-in for the Unity engine.
+namespace UnityEngine
+{
+	/// <summary>
+	/// The frame clock, moved on by Engine.
+	/// </summary>
+	public static class Time
+	{
+		public static float time { get; internal set; }
+
+		public static float deltaTime { get; internal set; }
+	}
+}

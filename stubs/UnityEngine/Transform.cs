@@ -1,0 +1,15 @@
+// Stand-in for the Unity engine.
+namespace UnityEngine
+{
+	/// <summary>
+	/// Where a game object sits: its parent, position and scale.
+	/// </summary>
+	public class Transform : Component
+	{
+		public Transform parent { get; internal set; }
+
+		public Vector3 localPosition { get; set; }
+
+		public Vector3 localScale { get; set; } = new Vector3(1, 1, 1);
+	}
+}
