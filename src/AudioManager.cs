@@ -5,11 +5,18 @@ using UnityEngine;
 /// </summary>
 public class AudioManager : MonoBehaviour
 {
+	public enum SoundType
+	{
+		Click,
+		Coins,
+	}
+
 	public static AudioManager Instance;
 
 	[SerializeField] private AudioSource	soundSource;
 	[SerializeField] private AudioSource	musicSource;
 	[SerializeField] private AudioClip		click;
+	[SerializeField] private AudioClip		coins;
 
 	private void Awake()
 	{
@@ -22,9 +29,14 @@ public class AudioManager : MonoBehaviour
 		SetMusic();
 	}
 
+	public void PlayUiOneShotSound(SoundType type)
+	{
+		soundSource.PlayOneShot(type == SoundType.Click ? click : coins);
+	}
+
 	public void PlayUiClick()
 	{
-		soundSource.PlayOneShot(click);
+		PlayUiOneShotSound(SoundType.Click);
 	}
 
 	public void SetSounds()

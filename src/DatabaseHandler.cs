@@ -23,10 +23,7 @@ public class DatabaseHandler : MonoBehaviour
 		Instance = this;
 	}
 
-	/// <summary>
-	/// The name is stored and saved before the callback, only when the server accepts it; TAKEN
-	/// and no answer both give Failed.
-	/// </summary>
+	// TAKEN and no answer both give Failed.
 	public IEnumerator IE_RequestChangePlayername(string playerName, Action<NicknameStatus> callback)
 	{
 		WWWForm form = new WWWForm();
@@ -45,5 +42,14 @@ public class DatabaseHandler : MonoBehaviour
 		{
 			callback(www.text == "INVALID" ? NicknameStatus.NotValid : NicknameStatus.Failed);
 		}
+	}
+
+	public IEnumerator IE_RequestUpdateLeaderboard(int rank)
+	{
+		WWWForm form = new WWWForm();
+		form.AddField("id", GameSettings.Instance.saveData.playerId);
+		form.AddField("name", GameSettings.Instance.saveData.playerName);
+		form.AddField("rank", rank.ToString());
+		yield return new WWW(serverUrl + "leaderboard", form);
 	}
 }

@@ -2,13 +2,10 @@ using System.Globalization;
 using UnityEngine;
 
 /// <summary>
-/// Helpers shared by the screens.
+/// Helpers shared by the screens; numbers read "12,345" on every culture.
 /// </summary>
 public static class Functions
 {
-	/// <summary>
-	/// Thousands separated by commas on every culture: 12345 reads "12,345".
-	/// </summary>
 	public static string GetNumberFormat(int number)
 	{
 		return number.ToString("#,0", CultureInfo.InvariantCulture);

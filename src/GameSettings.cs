@@ -49,4 +49,24 @@ public class SaveData
 	public bool soundEnabled = true;
 	public bool musicEnabled = true;
 	public int blazonID;
+	public PlayerData player = new PlayerData();
+	public PlayerStats stats = new PlayerStats();
+}
+
+[Serializable]
+public class PlayerData
+{
+	public int coins = 1000;
+	public int meats = 10;
+	public int exp;
+}
+
+[Serializable]
+public class PlayerStats
+{
+	public int coinsWon;
+	public int matchesWon;
+	public int matchesCurrentWinStreak;
+	public int matchesWinStreak;
+	public int matchesLost;
 }

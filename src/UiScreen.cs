@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Base of the screens: shown and hidden by UiManager, each with its own work on the way in and out.
+/// Base of the screens, each with its own work when shown and hidden.
 /// </summary>
 public abstract class UiScreen : MonoBehaviour
 {

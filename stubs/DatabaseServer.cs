@@ -10,8 +10,7 @@ using System.Threading;
 using System.Web;
 
 /// <summary>
-/// Answers the game's nickname changes and leaderboard ranks over loopback HTTP, keeping them in
-/// memory, and prints each request.
+/// Nickname changes and leaderboard ranks over loopback HTTP, kept in memory; prints each request.
 /// </summary>
 public class DatabaseServer
 {
@@ -40,16 +39,11 @@ public class DatabaseServer
 			while (true)
 			{
 				HttpListenerContext context = listener.GetContext();
-				string request = context.Request.Url.AbsolutePath.Trim('/');
+				string request = context.Request.Url.AbsolutePath;
 				string body = new StreamReader(context.Request.InputStream).ReadToEnd();
-				string answer;
-				lock (names)
-				{
-					answer = Answer(request, HttpUtility.ParseQueryString(body));
-				}
+				string answer = Answer(request, HttpUtility.ParseQueryString(body));
 				Console.WriteLine("Server: {0} {1} -> {2}", request, body, answer);
-				context.Response.OutputStream.Write(Encoding.UTF8.GetBytes(answer));
-				context.Response.Close();
+				context.Response.Close(Encoding.UTF8.GetBytes(answer), false);
 			}
 		}
 		catch (Exception) when (stopped)
@@ -61,19 +55,13 @@ public class DatabaseServer
 	{
 		string id = form["id"];
 		string name = form["name"] ?? "";
-		if (request == "leaderboard")
+		if (request == "/leaderboard")
 		{
 			ranks[id] = int.Parse(form["rank"]);
 			return "OK";
 		}
-		if (name.Length < 1 || name.Length > 16 || !name.All(char.IsLetterOrDigit))
-		{
-			return "INVALID";
-		}
-		if (names.Any(held => held.Value == name && held.Key != id))
-		{
-			return "TAKEN";
-		}
+		if (name.Length < 1 || name.Length > 16 || !name.All(char.IsLetterOrDigit)) return "INVALID";
+		if (names.Any(held => held.Value == name && held.Key != id)) return "TAKEN";
 		names[id] = name;
 		return "OK";
 	}

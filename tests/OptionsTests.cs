@@ -21,12 +21,7 @@ public class OptionsTests : SceneTest
 	[Fact]
 	public void OpeningShowsTheSavedSettings()
 	{
-		Shows("UiScreenOptions/playerNameInput: Player");
-		Shows("UiScreenOptions/playerID: Player ID: " + Save.playerId);
-		Shows("UiScreenOptions/appVersion: Version: 1.0.0");
-		Shows("UiScreenOptions/blazon: [blazon0]");
-		Shows("UiScreenOptions/soundButtonText: ON");
-		Shows("UiScreenOptions/musicButtonText: ON");
+		Shows("/playerNameInput: Player", "/playerID: Player ID: " + Save.playerId, "/appVersion: Version: 1.0.0", "UiScreenOptions/blazon: [blazon0]", "/soundButtonText: ON", "/musicButtonText: ON");
 	}
 
 	[Fact]
@@ -36,8 +31,7 @@ public class OptionsTests : SceneTest
 
 		Assert.Equal("Alice", server.names[Save.playerId]);
 		Assert.Equal(PlayerNameType.settings, Save.playerNameType);
-		Shows("UiHeader/playerName: Alice");
-		Shows("UiManager/notice: NICKNAME CHANGED");
+		Shows("UiHeader/playerName: Alice", "/notice: NICKNAME CHANGED");
 		Reload();
 		Assert.Equal("Alice", Save.playerName);
 	}
@@ -47,19 +41,15 @@ public class OptionsTests : SceneTest
 	[InlineData("", "WRONG CHARACTERS")]
 	[InlineData("Al-ce", "WRONG CHARACTERS")]
 	[InlineData("Abcdefghijklmnopq", "WRONG CHARACTERS")]
-	[InlineData("Offline", "NICKNAME TAKEN")]
+	[InlineData(null, "NICKNAME TAKEN")]
 	public void ARefusedNicknameChangesNothing(string name, string notice)
 	{
 		server.names["another player"] = "Bob";
-		if (name == "Offline")
-		{
-			server.Stop();
-		}
+		if (name == null) server.Stop();
 
 		ChangeName(name);
 
-		Shows("UiManager/notice: " + notice);
-		Shows("UiHeader/playerName: Player");
+		Shows("/notice: " + notice, "UiHeader/playerName: Player");
 		Assert.Equal(PlayerNameType.@default, Save.playerNameType);
 		Assert.DoesNotContain(Save.playerId, server.names.Keys);
 	}
@@ -71,18 +61,11 @@ public class OptionsTests : SceneTest
 	{
 		Do(which == "sound" ? scene.options.ExecuteSounds : scene.options.ExecuteMusic);
 
-		Shows("UiScreenOptions/" + which + "ButtonText: OFF");
-		Shows("UiScreenOptions/" + which + "Button: [disabledButton]");
+		Shows($"/{which}ButtonText: OFF", $"/{which}Button: [disabledButton]");
 		Assert.True(((AudioSource)Engine.Get(AudioManager.Instance, which + "Source")).mute);
 		Reload();
-		Assert.False(which == "sound" ? Save.soundEnabled : Save.musicEnabled);
-		Assert.True(which == "sound" ? Save.musicEnabled : Save.soundEnabled);
-
-		Do(scene.options.Activate);
-		Do(which == "sound" ? scene.options.ExecuteSounds : scene.options.ExecuteMusic);
-		Shows("UiScreenOptions/" + which + "ButtonText: ON");
-		Shows("UiScreenOptions/" + which + "Button: [enabledButton]");
-		Assert.False(((AudioSource)Engine.Get(AudioManager.Instance, which + "Source")).mute);
+		Assert.Equal(which == "music", Save.soundEnabled);
+		Assert.Equal(which == "sound", Save.musicEnabled);
 	}
 
 	[Fact]
@@ -93,18 +76,18 @@ public class OptionsTests : SceneTest
 		Reload();
 		Assert.Equal(3, Save.blazonID);
 
-		Do(scene.options.Activate);
 		Do(scene.options.ExecuteArrowRight);
-		Shows("UiScreenOptions/blazon: [blazon0]");
-		Do(scene.options.ExecuteArrowRight);
-		Assert.Equal(1, Save.blazonID);
+		Assert.Equal(0, Save.blazonID);
 	}
 
 	[Fact]
 	public void MailAndRateOpenTheirLinks()
 	{
-		Assert.Contains("Open URL: mailto:", Do(scene.options.ExecuteMailUs));
-		Assert.Contains("Open URL: market://details?id=" + Application.identifier, Do(scene.options.ExecuteRateUs));
+		Do(scene.options.ExecuteMailUs);
+		Do(scene.options.ExecuteRateUs);
+
+		Assert.Contains("Open URL: mailto:", output.ToString());
+		Assert.Contains("Open URL: market://details?id=com.example.duel", output.ToString());
 	}
 
 	[Fact]

@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
@@ -12,17 +10,17 @@ using Xunit;
 /// </summary>
 public abstract class SceneTest : IDisposable
 {
+	private static int port = 5200;
 	protected readonly string dataPath = Directory.CreateTempSubdirectory().FullName;
-	protected readonly string serverUrl;
+	protected readonly string serverUrl = $"http://127.0.0.1:{port++}/";
 	protected readonly DatabaseServer server;
+	protected readonly StringWriter output = new StringWriter();
+	private readonly TextWriter console = Console.Out;
 	protected Scene scene;
 
 	protected SceneTest()
 	{
-		TcpListener port = new TcpListener(IPAddress.Loopback, 0);
-		port.Start();
-		serverUrl = "http://127.0.0.1:" + ((IPEndPoint)port.LocalEndpoint).Port + "/";
-		port.Stop();
+		Console.SetOut(output);
 		server = new DatabaseServer(serverUrl);
 		Reload();
 	}
@@ -35,27 +33,23 @@ public abstract class SceneTest : IDisposable
 		Engine.Frame();
 	}
 
-	/// <summary>
-	/// A click or another action, then one frame; what the console printed meanwhile.
-	/// </summary>
-	protected string Do(Action action)
+	protected static void Do(Action click)
 	{
-		StringWriter output = new StringWriter();
-		TextWriter console = Console.Out;
-		Console.SetOut(output);
-		action();
+		click();
 		Engine.Frame();
-		Console.SetOut(console);
-		return output.ToString();
 	}
 
-	protected static void Shows(string line)
+	protected static void Shows(params string[] lines)
 	{
-		Assert.Contains(line + Environment.NewLine, Engine.Visible());
+		foreach (string line in lines)
+		{
+			Assert.Contains(line + "\n", Engine.Visible());
+		}
 	}
 
 	public void Dispose()
 	{
+		Console.SetOut(console);
 		server.Stop();
 		Directory.Delete(dataPath, true);
 	}

@@ -1,10 +1,10 @@
-// Stand-in for the Unity engine.
+// Stand-in: the Unity engine.
 using System.Reflection;
 
 namespace UnityEngine
 {
 	/// <summary>
-	/// The application's settings; the host sets persistentDataPath.
+	/// The application's settings; an address to open is printed.
 	/// </summary>
 	public static class Application
 	{
@@ -13,9 +13,6 @@ namespace UnityEngine
 
 		public static string version => Assembly.Load("Assembly-CSharp").GetName().Version.ToString(3);
 
-		/// <summary>
-		/// The device would open the address; here it is printed.
-		/// </summary>
 		public static void OpenURL(string url)
 		{
 			Debug.Log("Open URL: " + url);

@@ -1,10 +1,10 @@
-// Stand-in for the Unity engine.
+// Stand-in: the Unity engine.
 using System;
 
 namespace UnityEngine
 {
 	/// <summary>
-	/// Names a method in the editor's menu; nothing here reads it.
+	/// Names a method in the editor's menu.
 	/// </summary>
 	public class ContextMenu : Attribute
 	{

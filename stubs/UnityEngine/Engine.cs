@@ -10,20 +10,19 @@ using UnityEngine.UI;
 namespace UnityEngine
 {
 	/// <summary>
-	/// The host's part: the frame loop with its coroutines, scene loading and what the screen shows.
+	/// The host's part: frames, coroutines, scene loading and what the screen shows.
 	/// </summary>
 	public static class Engine
 	{
-		public const float Step = 0.05f;
+		private const float Step = 0.05f;
 		private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 		internal static readonly List<GameObject> roots = new List<GameObject>();
-		private static readonly List<(MonoBehaviour owner, IEnumerator routine, float at)> routines = new List<(MonoBehaviour, IEnumerator, float)>();
+		private static readonly List<(MonoBehaviour owner, IEnumerator routine, float at)> routines = new();
 
 		public static void Clear()
 		{
 			roots.Clear();
 			routines.Clear();
-			Time.time = 0;
 		}
 
 		public static void Run(float seconds)
@@ -41,9 +40,6 @@ namespace UnityEngine
 			Input.pressed = null;
 		}
 
-		/// <summary>
-		/// Start and Update of the active behaviours, then the coroutines that were due before them.
-		/// </summary>
 		public static void Frame()
 		{
 			Time.deltaTime = Step;
@@ -65,10 +61,7 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>
-		/// Runs a coroutine's next step while its object is active; WaitForSeconds delays the step
-		/// after, any other value puts it off to the next frame.
-		/// </summary>
+		// WaitForSeconds puts the next step off by its seconds, anything else to the next frame.
 		internal static void Resume(MonoBehaviour owner, IEnumerator routine)
 		{
 			try
@@ -84,20 +77,14 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>
-		/// Gives each empty scene field a new child object named after it (three in an array of a
-		/// concrete type), as a scene would, then runs Awake.
-		/// </summary>
+		// As a scene would, each empty scene field gets a new child object named after it.
 		internal static void Load(Component component)
 		{
-			for (Type type = component.GetType(); type != typeof(Component); type = type.BaseType)
+			foreach (FieldInfo field in component.GetType().GetFields(Members))
 			{
-				foreach (FieldInfo field in type.GetFields(Members | BindingFlags.DeclaredOnly))
+				if ((field.IsPublic || field.IsDefined(typeof(SerializeField))) && field.GetValue(component) == null)
 				{
-					if ((field.IsPublic || field.IsDefined(typeof(SerializeField))) && field.GetValue(component) == null)
-					{
-						field.SetValue(component, Make(field.FieldType, field.Name, component.transform));
-					}
+					field.SetValue(component, Make(field.FieldType, field.Name, component.transform));
 				}
 			}
 			Call(component, "Awake");
@@ -114,18 +101,9 @@ namespace UnityEngine
 				}
 				return array;
 			}
-			if (!IsMade(type))
-			{
-				return null;
-			}
-			if (type == typeof(GameObject))
-			{
-				return new GameObject(name, parent);
-			}
-			if (type.IsSubclassOf(typeof(Component)))
-			{
-				return new GameObject(name, parent).AddComponent(type);
-			}
+			if (!IsMade(type)) return null;
+			if (type == typeof(GameObject)) return new GameObject(name, parent);
+			if (type.IsSubclassOf(typeof(Component))) return new GameObject(name, parent).AddComponent(type);
 			Object asset = (Object)Activator.CreateInstance(type);
 			asset.name = name;
 			return asset;
@@ -136,9 +114,7 @@ namespace UnityEngine
 			return type.IsSubclassOf(typeof(Object)) && !type.IsAbstract;
 		}
 
-		/// <summary>
-		/// Sets a scene value; an object made for the field before is taken out of the scene.
-		/// </summary>
+		// The object made for the field before is taken out of the scene.
 		public static void Set(object target, string field, object value)
 		{
 			GameObject old = Get(target, field) as GameObject ?? (Get(target, field) as Component)?.gameObject;
@@ -153,17 +129,9 @@ namespace UnityEngine
 
 		private static FieldInfo Field(object target, string name)
 		{
-			Type type = target.GetType();
-			while (type.GetField(name, Members) == null)
-			{
-				type = type.BaseType;
-			}
-			return type.GetField(name, Members);
+			return target.GetType().GetField(name, Members);
 		}
 
-		/// <summary>
-		/// One line for each active text, image, button and bare object, named with its parent.
-		/// </summary>
 		public static string Visible()
 		{
 			StringBuilder lines = new StringBuilder();

@@ -1,11 +1,11 @@
-// Stand-in for the Unity engine.
+// Stand-in: the Unity engine.
 using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
 	/// <summary>
-	/// A node of the scene: a name, its components, its children and its active flag.
+	/// A node of the scene, with its components and children.
 	/// </summary>
 	public class GameObject : Object
 	{
@@ -16,7 +16,7 @@ namespace UnityEngine
 		public GameObject(string name, Transform parent = null)
 		{
 			this.name = name;
-			transform = AddComponent<Transform>();
+			transform = (Transform)AddComponent(typeof(Transform));
 			transform.parent = parent;
 			(parent == null ? Engine.roots : parent.gameObject.children).Add(this);
 		}
@@ -30,14 +30,6 @@ namespace UnityEngine
 			activeSelf = value;
 		}
 
-		public T AddComponent<T>() where T : Component
-		{
-			return (T)AddComponent(typeof(T));
-		}
-
-		/// <summary>
-		/// Fills the component's empty scene fields, then runs its Awake.
-		/// </summary>
 		public Component AddComponent(Type type)
 		{
 			Component component = (Component)Activator.CreateInstance(type);

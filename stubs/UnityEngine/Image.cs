@@ -1,8 +1,8 @@
-// Stand-in for the Unity engine.
+// Stand-in: the Unity engine.
 namespace UnityEngine.UI
 {
 	/// <summary>
-	/// A sprite on the screen, filled in part when fillAmount is below 1.
+	/// A sprite on the screen.
 	/// </summary>
 	public class Image : Component
 	{
@@ -10,9 +10,7 @@ namespace UnityEngine.UI
 
 		public Sprite sprite { get; set; }
 
-		/// <summary>
-		/// Sizing is the renderer's work, which is not here.
-		/// </summary>
+		// Sizing is the renderer's work.
 		public void SetNativeSize()
 		{
 		}

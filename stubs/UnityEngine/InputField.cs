@@ -1,8 +1,8 @@
-// Stand-in for the Unity engine.
+// Stand-in: the Unity engine.
 namespace UnityEngine.UI
 {
 	/// <summary>
-	/// A field the player types into; shown like a label.
+	/// A field the player types into.
 	/// </summary>
 	public class InputField : Text
 	{

@@ -1,10 +1,10 @@
-// Stand-in for the Unity engine.
+// Stand-in: the Unity engine.
 using System.Collections;
 
 namespace UnityEngine
 {
 	/// <summary>
-	/// A script component; Engine calls its Awake, Start and Update by name.
+	/// A script; Engine calls its Awake, Start and Update by name.
 	/// </summary>
 	public class MonoBehaviour : Component
 	{

@@ -1,8 +1,8 @@
-// Stand-in for the Unity engine.
+// Stand-in: the Unity engine.
 namespace UnityEngine
 {
 	/// <summary>
-	/// Base of everything the engine names: game objects, components and assets.
+	/// Base of game objects, components and assets.
 	/// </summary>
 	public class Object
 	{

@@ -1,8 +1,8 @@
-// Stand-in for the Unity engine.
+// Stand-in: the Unity engine.
 namespace UnityEngine
 {
 	/// <summary>
-	/// Where a game object sits: its parent, position and scale.
+	/// A game object's parent, position and scale.
 	/// </summary>
 	public class Transform : Component
 	{

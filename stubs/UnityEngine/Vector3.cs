@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine.
+// Stand-in: the Unity engine.
 namespace UnityEngine
 {
 	/// <summary>

@@ -1,8 +1,8 @@
-// Stand-in for the Unity engine.
+// Stand-in: the Unity engine.
 namespace UnityEngine
 {
 	/// <summary>
-	/// Yielded by a coroutine to resume once Time.time has moved on by the seconds.
+	/// Puts a coroutine's next step off by some seconds.
 	/// </summary>
 	public class WaitForSeconds
 	{
