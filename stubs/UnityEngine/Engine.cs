@@ -119,17 +119,12 @@ namespace UnityEngine
 		{
 			GameObject old = Get(target, field) as GameObject ?? (Get(target, field) as Component)?.gameObject;
 			old?.transform.parent?.gameObject.children.Remove(old);
-			Field(target, field).SetValue(target, value);
+			target.GetType().GetField(field, Members).SetValue(target, value);
 		}
 
 		public static object Get(object target, string field)
 		{
-			return Field(target, field).GetValue(target);
-		}
-
-		private static FieldInfo Field(object target, string name)
-		{
-			return target.GetType().GetField(name, Members);
+			return target.GetType().GetField(field, Members).GetValue(target);
 		}
 
 		public static string Visible()
