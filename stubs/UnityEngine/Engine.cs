@@ -117,7 +117,8 @@ namespace UnityEngine
 		// The object made for the field before is taken out of the scene.
 		public static void Set(object target, string field, object value)
 		{
-			GameObject old = Get(target, field) as GameObject ?? (Get(target, field) as Component)?.gameObject;
+			object made = Get(target, field);
+			GameObject old = made as GameObject ?? (made as Component)?.gameObject;
 			old?.transform.parent?.gameObject.children.Remove(old);
 			target.GetType().GetField(field, Members).SetValue(target, value);
 		}
