@@ -31,8 +31,8 @@ public class Scene
 		Add<PhotonController>().roomSettings = new RoomSettings { Hero = 0, Bet = 100 };
 		Add<HeroPreferences>().heroSettings = new List<HeroSettings>
 		{
-			new HeroSettings { image = Sprite("knight"), imageEnemy = Sprite("knightEnemy"), stamina = 5 },
-			new HeroSettings { image = Sprite("archer"), imageEnemy = Sprite("archerEnemy"), imageEnemyScale = 0.8f, stamina = 5 },
+			new HeroSettings { image = Sprite("knight"), imageEnemy = Sprite("knightEnemy") },
+			new HeroSettings { image = Sprite("archer"), imageEnemy = Sprite("archerEnemy"), imageEnemyScale = 0.8f },
 		};
 		scene.manager = Add<UiManager>();
 		scene.header = Add<UiHeader>();
@@ -47,7 +47,6 @@ public class Scene
 		Engine.Set(scene.lobby, "gameTipsSprite", new[] { Sprite("tip0"), Sprite("tip1"), Sprite("tip2") });
 		Engine.Set(scene.lobby, "staminaDetails", scene.popup);
 		Engine.Set(scene.lobby, "staminaDetailsGO", scene.popup.gameObject);
-		// The rematch button sits on the object that shows and hides it.
 		Engine.Set(scene.lobby, "rematchButton", ((GameObject)Engine.Get(scene.lobby, "rematchButtonGO")).AddComponent(typeof(UnityEngine.UI.Button)));
 		Engine.Set(scene.manager, "screens", new UiScreen[] { null, scene.lobby });
 		return scene;

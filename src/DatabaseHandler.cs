@@ -23,13 +23,18 @@ public class DatabaseHandler : MonoBehaviour
 		Instance = this;
 	}
 
-	// TAKEN and no answer both give Failed.
-	public IEnumerator IE_RequestChangePlayername(string playerName, Action<NicknameStatus> callback)
+	private static WWWForm Form(string playerName)
 	{
 		WWWForm form = new WWWForm();
 		form.AddField("id", GameSettings.Instance.saveData.playerId);
 		form.AddField("name", playerName);
-		WWW www = new WWW(serverUrl + "changename", form);
+		return form;
+	}
+
+	// TAKEN and no answer both give Failed.
+	public IEnumerator IE_RequestChangePlayername(string playerName, Action<NicknameStatus> callback)
+	{
+		WWW www = new WWW(serverUrl + "changename", Form(playerName));
 		yield return www;
 
 		if (www.text == "OK")
@@ -46,9 +51,7 @@ public class DatabaseHandler : MonoBehaviour
 
 	public IEnumerator IE_RequestUpdateLeaderboard(int rank)
 	{
-		WWWForm form = new WWWForm();
-		form.AddField("id", GameSettings.Instance.saveData.playerId);
-		form.AddField("name", GameSettings.Instance.saveData.playerName);
+		WWWForm form = Form(GameSettings.Instance.saveData.playerName);
 		form.AddField("rank", rank.ToString());
 		yield return new WWW(serverUrl + "leaderboard", form);
 	}

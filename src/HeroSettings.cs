@@ -16,7 +16,7 @@ public class HeroSettings
 	public Sprite image;
 	public Sprite imageEnemy;
 	public float imageEnemyScale = 1;
-	public int stamina;
+	public int stamina = 5;
 	public int maxStamina = 5;
 	public int upgradeLevel;
 

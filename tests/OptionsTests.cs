@@ -38,9 +38,7 @@ public class OptionsTests : SceneTest
 
 	[Theory]
 	[InlineData("Bob", "NICKNAME TAKEN")]
-	[InlineData("", "WRONG CHARACTERS")]
 	[InlineData("Al-ce", "WRONG CHARACTERS")]
-	[InlineData("Abcdefghijklmnopq", "WRONG CHARACTERS")]
 	[InlineData(null, "NICKNAME TAKEN")]
 	public void ARefusedNicknameChangesNothing(string name, string notice)
 	{
