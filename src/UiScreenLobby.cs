@@ -63,6 +63,7 @@ public class UiScreenLobby : UiScreen
 	[SerializeField] private GameObject bubbleLocal;
 	[SerializeField] private Text bubbleLocalText;
 	private bool outOfStamina;
+	private bool rematchBlocked;
 
 	[SerializeField] private GameObject[] hideCoinsAftermatch;
 
@@ -236,10 +237,10 @@ public class UiScreenLobby : UiScreen
 		}
 
 		// Re-enables rematch when stamina comes back, for example by regeneration, unless the
-		// local player has already asked for a rematch.
+		// local player has already asked for a rematch or it is blocked.
 		if (selectedHero.stamina > 0 && outOfStamina && !rematchLocalReady)
 		{
-			rematchButton.interactable = true;
+			rematchButton.interactable = !rematchBlocked;
 			bubbleLocal.SetActive(false);
 			outOfStamina = false;
 		}
@@ -333,6 +334,7 @@ public class UiScreenLobby : UiScreen
 		}
 
 		rematchButton.interactable = true;
+		rematchBlocked = disconnected;
 
 		if (disconnected)
 		{
@@ -371,6 +373,7 @@ public class UiScreenLobby : UiScreen
 			bubbleText.text = "Not enough coins. Sorry Can't Play Now";
 
 			rematchButton.interactable = false;
+			rematchBlocked = true;
 
 			GameMaster.Instance.SendCantRematch();
 		}
@@ -675,7 +678,7 @@ public class UiScreenLobby : UiScreen
 
 		if (selectedHero.stamina > 0 && !rematchLocalReady)
 		{
-			rematchButton.interactable = true;
+			rematchButton.interactable = !rematchBlocked;
 			bubbleLocal.SetActive(false);
 		}
 
@@ -687,10 +690,11 @@ public class UiScreenLobby : UiScreen
 		AudioManager.Instance.PlayUiClick();
 
 		selectedHero.BuyStamina(Currency.coins, 100);
+		rematchBlocked |= GameSettings.Instance.saveData.player.coins < defaultBet;
 
 		if (selectedHero.stamina > 0 && !rematchLocalReady)
 		{
-			rematchButton.interactable = true;
+			rematchButton.interactable = !rematchBlocked;
 			bubbleLocal.SetActive(false);
 		}
 

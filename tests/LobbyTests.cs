@@ -158,6 +158,7 @@ public class LobbyTests : SceneTest
 	public void BuyingStaminaRefillsAndReenablesTheRematch()
 	{
 		hero.stamina = 1;
+		Save.player.coins = 250;
 		PlayMatch(false);
 		Do(scene.lobby.ExecuteStaminaDetail);
 
@@ -168,7 +169,8 @@ public class LobbyTests : SceneTest
 
 		hero.stamina = 4;
 		Do(scene.lobby.ExecuteOneStamina);
-		Assert.Equal((5, 800), (hero.stamina, Save.player.coins));
+		Assert.Equal((5, 50), (hero.stamina, Save.player.coins));
+		Shows("/rematchButtonGO: button (not interactable)");
 
 		Save.player.meats = 4;
 		Do(scene.lobby.ExecuteFullStamina);
