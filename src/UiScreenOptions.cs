@@ -29,7 +29,7 @@ public class UiScreenOptions : UiScreen
 		playerNameInput.text = GameSettings.Instance.saveData.playerName;
 		playerID.text = string.Format("Player ID: {0}", GameSettings.Instance.saveData.playerId);
 
-		blazon.sprite = blazon.sprite = BlazonManager.Instance.GetPlayerBlazon();
+		blazon.sprite = BlazonManager.Instance.GetPlayerBlazon();
 
 		appVersion.text = string.Format("Version: {0}", Application.version);
 	}
@@ -103,7 +103,7 @@ public class UiScreenOptions : UiScreen
 	{
 		AudioManager.Instance.PlayUiClick();
 
-		// The setting is saved before AudioManager applies it, presumably because it reads the
+		// The setting is saved before AudioManager applies it, because it reads the
 		// saved flag.
 		GameSettings.Instance.saveData.soundEnabled = !GameSettings.Instance.saveData.soundEnabled;
 		GameSettings.Instance.SaveAll();
