@@ -245,10 +245,9 @@ public class UiScreenLobby : UiScreen
 			outOfStamina = false;
 		}
 
-		// Integer division is avoided by the casts. At stamina 3 of 5, fillAmount is 0.6 and the
+		// Integer division is avoided by the cast. At stamina 3 of 5, fillAmount is 0.6 and the
 		// text reads "3/5".
-		float currentStaminaFill = (float)selectedHero.stamina / (float)selectedHero.GetUpgradeMaxStaminaValue();
-		staminaFill.fillAmount = currentStaminaFill;
+		staminaFill.fillAmount = (float)selectedHero.stamina / selectedHero.GetUpgradeMaxStaminaValue();
 		stamina.text = string.Format("{0}/{1}", selectedHero.stamina, selectedHero.GetUpgradeMaxStaminaValue());
 	}
 
