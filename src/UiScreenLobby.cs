@@ -39,7 +39,7 @@ public class UiScreenLobby : UiScreen
 	[SerializeField] private GameObject	staminaFillWhite;
 
 	[SerializeField] private GameObject rematchButtonGO;
-	[SerializeField] private UnityEngine.UI.Button rematchButton;
+	[SerializeField] private Button rematchButton;
 	[SerializeField] private GameObject cancelRematchButton;
 
 	[SerializeField] private Text    rewardText;
