@@ -73,7 +73,7 @@ namespace UnityEngine
 			}
 			catch (Exception e)
 			{
-				Debug.Log(e.GetType().Name + ": " + e.Message);
+				Log(e);
 			}
 		}
 
@@ -170,8 +170,13 @@ namespace UnityEngine
 			}
 			catch (TargetInvocationException e)
 			{
-				Debug.Log(e.InnerException.GetType().Name + ": " + e.InnerException.Message);
+				Log(e.InnerException);
 			}
+		}
+
+		private static void Log(Exception e)
+		{
+			Debug.Log(e.GetType().Name + ": " + e.Message);
 		}
 	}
 }
